@@ -1,0 +1,41 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using ZXing;
+using ZXing.Common;
+using ZXing.QrCode.Internal;
+
+namespace DLL_Barcode
+{
+	public class BarcoeUtil
+	{
+		string content;
+		Size marginSize;
+		int margin;
+
+        public BarcoeUtil(string content, Size matricSize, int margin = 4)
+        {
+			this.content = content;
+			marginSize = matricSize;
+			this.margin = margin;
+        }		
+
+		public void SaveQR(string filename, Size picSize, int forBits = 0)
+		{
+			var writer = new MultiFormatWriter();
+            var hints = new System.Collections.Generic.Dictionary<EncodeHintType, object>();
+			hints.Add(EncodeHintType.MARGIN, margin);
+            // forBits is the two-bit QR error-correction code, so 0 selects level M, not L; values
+            // outside 0 to 3 make forBits throw.
+            hints.Add(EncodeHintType.ERROR_CORRECTION, ErrorCorrectionLevel.forBits(forBits));
+			// The matrix is encoded at marginSize and only later scaled to picSize, so both sizes
+			// shape the image.
+			BitMatrix bm = writer.encode(content, BarcodeFormat.QR_CODE, marginSize.Width, marginSize.Height, hints);
+			
+			BarcodeWriter codeWritter = new BarcodeWriter();
+			codeWritter.Options.Width = picSize.Width;
+			codeWritter.Options.Height = picSize.Height;
+			Bitmap barcodePic = codeWritter.Write(bm);
+			barcodePic.Save(filename);
+		}
+	}
+}
