@@ -14,9 +14,8 @@ namespace DLL_Barcode
             this.pres = pres;
             this.clinic = clinic;
             this.gtins = gtins;
-            // The ":" characters follow the current culture's time separator, while "zzz" adds the
-            // local UTC offset.
-            this.eventTime = eventTime.ToString("yyyy-MM-ddTHH:mm:ss.fffzzz"); // "2016-02-03T10:43:39.921+08:00";
+            // "zzz" adds the local UTC offset.
+            this.eventTime = eventTime.ToString("yyyy-MM-ddTHH:mm:ss.fffzzz", System.Globalization.CultureInfo.InvariantCulture); // "2016-02-03T10:43:39.921+08:00";
         }
 
         public string Pres

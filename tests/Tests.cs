@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using Xunit;
 using ZXing;
@@ -16,6 +17,21 @@ namespace DLL_Barcode.Tests
             var prescription = new PrescriptionMajor("P1", "C1", new[] { "012", "210" }, Time);
             Assert.Matches(@"^2016-02-03T10:43:39\.921[+-]\d\d:\d\d$", prescription.EventTime);
             Assert.Equal("{\"Pres\":\"P1\",\"Clinic\":\"C1\",\"Gtins\":[\"012\",\"210\"],\"EventTime\":\"" + prescription.EventTime + "\"}", prescription.ToString());
+        }
+
+        [Fact]
+        public void EventTimeDoesNotFollowTheCurrentCulture()
+        {
+            CultureInfo saved = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("fi-FI");
+                Assert.StartsWith("2016-02-03T10:43:39.921", new PrescriptionMajor("P1", "C1", new string[0], Time).EventTime);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = saved;
+            }
         }
     }
 
