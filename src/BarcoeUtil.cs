@@ -34,8 +34,10 @@ namespace DLL_Barcode
 			BarcodeWriter codeWritter = new BarcodeWriter();
 			codeWritter.Options.Width = picSize.Width;
 			codeWritter.Options.Height = picSize.Height;
-			Bitmap barcodePic = codeWritter.Write(bm);
-			barcodePic.Save(filename);
+			using (Bitmap barcodePic = codeWritter.Write(bm))
+			{
+				barcodePic.Save(filename);
+			}
 		}
 	}
 }
