@@ -9,13 +9,13 @@ namespace DLL_Barcode
 	public class BarcoeUtil
 	{
 		string content;
-		Size marginSize;
+		Size matrixSize;
 		int margin;
 
-        public BarcoeUtil(string content, Size matricSize, int margin = 4)
+        public BarcoeUtil(string content, Size matrixSize, int margin = 4)
         {
 			this.content = content;
-			marginSize = matricSize;
+			this.matrixSize = matrixSize;
 			this.margin = margin;
         }		
 
@@ -27,9 +27,9 @@ namespace DLL_Barcode
             // forBits is the two-bit QR error-correction code, so 0 selects level M, not L; values
             // outside 0 to 3 make forBits throw.
             hints.Add(EncodeHintType.ERROR_CORRECTION, ErrorCorrectionLevel.forBits(forBits));
-			// The matrix is encoded at marginSize and only later scaled to picSize, so both sizes
+			// The matrix is encoded at matrixSize and only later scaled to picSize, so both sizes
 			// shape the image.
-			BitMatrix bm = writer.encode(content, BarcodeFormat.QR_CODE, marginSize.Width, marginSize.Height, hints);
+			BitMatrix bm = writer.encode(content, BarcodeFormat.QR_CODE, matrixSize.Width, matrixSize.Height, hints);
 			
 			BarcodeWriter codeWritter = new BarcodeWriter();
 			codeWritter.Options.Width = picSize.Width;
