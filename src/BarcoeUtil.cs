@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Drawing.Imaging;
 using ZXing;
 using ZXing.Common;
 using ZXing.QrCode.Internal;
